@@ -224,9 +224,7 @@ namespace FileMS.WebEntity.Member
 						objMember.RelationAdd = sInnerText;
 						break;
 					case "UTYPE":
-						// Type is read through Int16, so values outside -32768 to 32767 throw even
-						// though the field is an int.
-						objMember.Type = Convert.ToInt16(sInnerText);
+						objMember.Type = Convert.ToInt32(sInnerText);
 						break;
                 }
             }
@@ -285,7 +283,7 @@ namespace FileMS.WebEntity.Member
 						objMember.RelationAdd = sInnerText;
 						break;
 					case "UTYPE":
-						objMember.Type = Convert.ToInt16(sInnerText);
+						objMember.Type = Convert.ToInt32(sInnerText);
 						break;                        
                 }
             }
@@ -294,8 +292,7 @@ namespace FileMS.WebEntity.Member
         }
 
         /// <summary>
-        /// IL is written as the raw 0 or 1, and UTYPE as a plain integer. Both are read back
-        /// through Int16, so a Type above 32767 does not round-trip.
+        /// IL is written as the raw 0 or 1, and UTYPE as a plain integer.
         /// </summary>
         public override string ToXML()
         {
@@ -323,6 +320,9 @@ namespace FileMS.WebEntity.Member
             sb.Append("<UT>");
             sb.Append(System.Security.SecurityElement.Escape(_utel));
             sb.Append("</UT>");
+            sb.Append("<UF>");
+            sb.Append(System.Security.SecurityElement.Escape(_ufax));
+            sb.Append("</UF>");
             sb.Append("<UD>");
             sb.Append(System.Security.SecurityElement.Escape(_udesc));
             sb.Append("</UD>");

@@ -213,22 +213,19 @@ namespace FileMS.WebEntity.Member
                 }
                 if (strUC != "")
                 {
-                    // Convert.ToInt16 accepts only -32768 to 32767 and throws OverflowException
-                    // beyond that, so a count of 40000 fails here even though the property is an
-                    // int.
-                    objMember.UseCount = Convert.ToInt16(strUC);
+                    objMember.UseCount = Convert.ToInt32(strUC);
                 }                
                 if (strFC != "")
                 {
-                    objMember.FolderCount = Convert.ToInt16(strFC);
+                    objMember.FolderCount = Convert.ToInt32(strFC);
                 }
                 if (strDC != "")
                 {
-                    objMember.DocCount = Convert.ToInt16(strDC);
+                    objMember.DocCount = Convert.ToInt32(strDC);
                 }
                 if (strIC != "")
                 {
-                    objMember.IndexCount = Convert.ToInt16(strIC);
+                    objMember.IndexCount = Convert.ToInt32(strIC);
                 }
             }
             return objMember;
@@ -305,20 +302,19 @@ namespace FileMS.WebEntity.Member
                 }
                 if (strUC != "")
                 {
-                    // Int16 conversion: a value outside -32768 to 32767 throws OverflowException.
-                    objMember.UseCount = Convert.ToInt16(strUC);
+                    objMember.UseCount = Convert.ToInt32(strUC);
                 }
                 if (strFC != "")
                 {
-                    objMember.FolderCount = Convert.ToInt16(strFC);
+                    objMember.FolderCount = Convert.ToInt32(strFC);
                 }
                 if (strDC != "")
                 {
-                    objMember.DocCount = Convert.ToInt16(strDC);
+                    objMember.DocCount = Convert.ToInt32(strDC);
                 }
                 if (strIC != "")
                 {
-                    objMember.IndexCount = Convert.ToInt16(strIC);
+                    objMember.IndexCount = Convert.ToInt32(strIC);
                 }
             }
 
