@@ -70,7 +70,7 @@ namespace FileMS.WebEntity
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID == null ? 0 : ID.GetHashCode();
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace FileMS.WebEntity.Services
         /// <returns>Ask</returns>
         static public Ask ForXml(string sXml)
         {
-            Ask obj= null;
+            Ask obj= new Ask();
             System.Xml.XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(sXml);
 
@@ -125,7 +125,7 @@ namespace FileMS.WebEntity.Services
                 switch (currNode.Name.ToLower())
                 {
                     case "id":
-                        obj = new Ask(currInnerText);
+                        obj.sID = currInnerText;
                         break;
                     case "askuid":
                         obj._askuid = currInnerText;
@@ -285,8 +285,8 @@ namespace FileMS.WebEntity.Services
         }
 
         /// <summary>
-        /// The object exists before the loop, so element order does not matter here, unlike in
-        /// Ask.ForXml. A missing element leaves the default value: null, 0 or DateTime.MinValue.
+        /// The object exists before the loop, so element order does not matter here. A missing
+        /// element leaves the default value: null, 0 or DateTime.MinValue.
         /// </summary>
         static public ReplyAsk ForXml(string sXml)
         {
