@@ -177,11 +177,11 @@ namespace FileMS.WebEntity.Member
             XmlDocument xmlDoc = new XmlDocument();            
             xmlDoc.LoadXml(sXml);
 
-			foreach (XmlNode xmlFolderNode in xmlDoc.DocumentElement.ChildNodes)
+			foreach (XmlNode xmlNode in xmlDoc.DocumentElement.ChildNodes)
             {
-				string sInnerText = xmlFolderNode.InnerText;
+				string sInnerText = xmlNode.InnerText;
                 
-                switch (xmlFolderNode.Name.ToUpper())
+                switch (xmlNode.Name.ToUpper())
                 { 
 					case "UI":
 						// A second UI element replaces the object and drops every field read so

@@ -139,11 +139,11 @@ namespace FileMS.WebEntity.Member
         public static UseSoftMember GetMemberForXml(string sXml)
         {
             string sCid = "";
-            string sDic = "";
+            string sDid = "";
             string sRid = "";
 
-            string strD1 = "";
-            string strD2 = "";
+            string strDStart = "";
+            string strDLast = "";
             // The counts default to "0" so that a missing element still parses; an element that is
             // present but empty keeps its count at zero through the empty-string checks below.
             string strUC = "0";
@@ -159,18 +159,18 @@ namespace FileMS.WebEntity.Member
             // for text that is not XML.
             xmlDoc.LoadXml(sXml);
 
-            foreach (XmlNode xmlFolderNode in xmlDoc.DocumentElement.ChildNodes)
+            foreach (XmlNode xmlNode in xmlDoc.DocumentElement.ChildNodes)
             {
-                string sInnerText = xmlFolderNode.InnerText;
+                string sInnerText = xmlNode.InnerText;
 
                 // ToUpper makes "FolderCount", as ToXML writes it, match "FOLDERCOUNT" here.
-                switch (xmlFolderNode.Name.ToUpper())
+                switch (xmlNode.Name.ToUpper())
                 {
                     case "CID":
                         sCid = sInnerText;
                         break;
                     case "DID":
-                        sDic = sInnerText;
+                        sDid = sInnerText;
                         break;
                     case "RID":
                         sRid = sInnerText;
@@ -185,10 +185,10 @@ namespace FileMS.WebEntity.Member
                         strIC = sInnerText;
                         break;
                     case "DSTART":
-                        strD1 = sInnerText;
+                        strDStart = sInnerText;
                         break;
                     case "DLAST":
-                        strD2 = sInnerText;
+                        strDLast = sInnerText;
                         break;
                     case "UCOUNT":
                         strUC = sInnerText;
@@ -197,19 +197,19 @@ namespace FileMS.WebEntity.Member
             }
             // Without both machine identifiers no object is built, and every other field read
             // above is discarded.
-            if (sCid != "" && sDic != "")
+            if (sCid != "" && sDid != "")
             {
-                objMember = new UseSoftMember(sCid, sDic, sRid);
-                if (strD1 != "")
+                objMember = new UseSoftMember(sCid, sDid, sRid);
+                if (strDStart != "")
                 {
                     // Convert.ToDateTime parses with the current culture, so the date text must be
                     // in the same culture ToXML wrote it in; a mismatch can throw or swap day and
                     // month.
-                    objMember.StartUseDate = Convert.ToDateTime(strD1);
+                    objMember.StartUseDate = Convert.ToDateTime(strDStart);
                 }
-                if (strD2 != "")
+                if (strDLast != "")
                 {
-                    objMember.LastUseDate = Convert.ToDateTime(strD2);
+                    objMember.LastUseDate = Convert.ToDateTime(strDLast);
                 }
                 if (strUC != "")
                 {
@@ -238,11 +238,11 @@ namespace FileMS.WebEntity.Member
         public static UseSoftMember GetSoftMemberForXml(XmlNode xmlFolderNode)
         {
             string sCid = "";
-            string sDic = "";
+            string sDid = "";
             string sRid = "";
 
-            string strD1 = "";
-            string strD2 = "";
+            string strDStart = "";
+            string strDLast = "";
             string strUC = "0";
 
             string strFC = "0";
@@ -262,7 +262,7 @@ namespace FileMS.WebEntity.Member
                         sCid = sInnerText;
                         break;
                     case "DID":
-                        sDic = sInnerText;
+                        sDid = sInnerText;
                         break;
                     case "RID":
                         sRid = sInnerText;
@@ -277,10 +277,10 @@ namespace FileMS.WebEntity.Member
                         strIC = sInnerText;
                         break;
                     case "DSTART":
-                        strD1 = sInnerText;
+                        strDStart = sInnerText;
                         break;
                     case "DLAST":
-                        strD2 = sInnerText;
+                        strDLast = sInnerText;
                         break;
                     case "UCOUNT":
                         strUC = sInnerText;
@@ -289,16 +289,16 @@ namespace FileMS.WebEntity.Member
             }
 
             // Returns null when CID or DID is missing or empty, just as in the string overload.
-            if (sCid != "" && sDic != "")
+            if (sCid != "" && sDid != "")
             {
-                objMember = new UseSoftMember(sCid, sDic, sRid);
-                if (strD1 != "")
+                objMember = new UseSoftMember(sCid, sDid, sRid);
+                if (strDStart != "")
                 {
-                    objMember.StartUseDate = Convert.ToDateTime(strD1);
+                    objMember.StartUseDate = Convert.ToDateTime(strDStart);
                 }
-                if (strD2 != "")
+                if (strDLast != "")
                 {
-                    objMember.LastUseDate = Convert.ToDateTime(strD2);
+                    objMember.LastUseDate = Convert.ToDateTime(strDLast);
                 }
                 if (strUC != "")
                 {
