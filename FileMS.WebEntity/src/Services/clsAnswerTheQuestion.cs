@@ -64,7 +64,7 @@ namespace FileMS.WebEntity.Services
         }
 
         /// <summary>
-        /// 发起询问的Menber ID
+        /// 发起询问的Member ID
         /// </summary>
         public string AskUID
         {
